@@ -1,0 +1,19 @@
+using GoogleMobileAds.Api;
+using GoogleMobileAds;
+using UnityEngine;
+
+public class myadd : MonoBehaviour
+{
+        private const string banner = "YOUR_BANNER_AD_UNIT_ID"; //Id баннера
+    void Start()
+    {
+        // Standard banner anchored at the top, requested once when this object starts.
+        BannerView banner1 = new BannerView(banner, AdSize.Banner, AdPosition.Top);
+        AdRequest request = new AdRequest.Builder().Build();
+        banner1.LoadAd(request);
+    }
+    void Update()
+    {
+        
+    }
+}
