@@ -53,6 +53,7 @@ public class detectClicks : MonoBehaviour
     void noTimeDo()
     {
         Loading.color = new Color(Loading.color.r, Loading.color.g, Loading.color.b, 1);
+        timeGame = false;
         SceneManager.LoadSceneAsync("game");
     }
     void TimeDo()

@@ -55,9 +55,10 @@ public class GameTests
     [Fact]
     public void TimedStartOpensGame()
     {
-        var f = Play("click tap", "click Time", "");
+        var f = Play("click tap", "click Time", "", "key Escape", "", "click noTime", "");
         Assert.StartsWith("game", f[2]);
         Assert.Contains("timeGame True", f[2]);
+        Assert.Contains("timeGame False", f[6]);
     }
 
     [Fact]
