@@ -20,12 +20,12 @@ public class PintchImage : MonoBehaviour
             Vector2 touchZeroPrevPos = touchZero.position - touchZero.deltaPosition;//позиция первого пальца
             Vector2 touchOnePrevPos = touchOne.position - touchOne.deltaPosition; // позиция второго пальца
 
-            float prevMegnitude = (touchZeroPrevPos - touchOnePrevPos).magnitude; //магнитуда или растояние между векторами текущей позиции предыдущей позиции пальцев
+            float prevMagnitude = (touchZeroPrevPos - touchOnePrevPos).magnitude; //магнитуда или растояние между векторами текущей позиции предыдущей позиции пальцев
             float currentMagnitude = (touchZero.position - touchOne.position).magnitude;//магнитуда или растояние между векторами текущей позиции двух пальцев
 
             // Example: scale 1, spacing 100 then 120, scaleSpeed 1 gives 1.2. scaleSpeed
             // multiplies in each frame.
-            Vector3 scale = transform.localScale * scaleSpeed * currentMagnitude / prevMegnitude;//размер скала, растояние между пальцами нынешними к прошлым
+            Vector3 scale = transform.localScale * scaleSpeed * currentMagnitude / prevMagnitude;//размер скала, растояние между пальцами нынешними к прошлым
 
             // Only x is tested, so the clamp assumes uniform scale.
             if (scale.x > maxScale) { 
