@@ -4,13 +4,13 @@ using UnityEngine;
 
 public class myadd : MonoBehaviour
 {
-        private const string banner = "YOUR_BANNER_AD_UNIT_ID"; //Id баннера
+        private const string bannerId = "YOUR_BANNER_AD_UNIT_ID"; //Id баннера
     void Start()
     {
         // Standard banner anchored at the top, requested once when this object starts.
-        BannerView banner1 = new BannerView(banner, AdSize.Banner, AdPosition.Top);
+        BannerView banner = new BannerView(bannerId, AdSize.Banner, AdPosition.Top);
         AdRequest request = new AdRequest.Builder().Build();
-        banner1.LoadAd(request);
+        banner.LoadAd(request);
     }
     void Update()
     {
